@@ -33,6 +33,8 @@ namespace Assets
 			myLevel = model;
 		}
 
+		public Human (int x, int y) : this(x, y, null) {}
+
 		public void ShowChange()
 		{
 			//Display movement every frame within the update loop
