@@ -50,12 +50,11 @@ namespace Assets {
 				}
 			}
 
-			// Marks tile (0,0), not Margaret's starting tile (5,5), as occupied.
-			Tiles [0] [0].Occupied = margaret;
+			Tiles [margaret.X] [margaret.Y].Occupied = margaret;
 			// Range with int arguments excludes the upper bound, so the index is always a valid
 			// headstone; the grid sizes guarantee the list is not empty.
 			int ThatLuckyStone = UnityEngine.Random.Range(0, headStones.Count);
-			headStones[ThatLuckyStone].WinnerStone = true;
+			headStones[ThatLuckyStone].ResetToWinner();
 		}
 
 		/// <summary>
