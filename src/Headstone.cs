@@ -72,9 +72,10 @@ namespace Assets
             // http://docs.unity3d.com/Documentation/ScriptReference/GameObject.GetComponent.html
             SpriteRenderer spriteRenderer = new_sprite_headstone.GetComponent<SpriteRenderer>();
             spriteRenderer.sortingLayerName = "Background";
+            // Both renderers share the Background layer; the higher order draws the stone over its
+            // grass.
+            spriteRenderer.sortingOrder = 1;
             SpriteRenderer spriteRenderer2 = new_sprite_floor.GetComponent<SpriteRenderer>();
-            // Both renderers share the Background layer with the same default order. Which one
-            // draws on top is therefore not fixed by these settings.
             spriteRenderer2.sortingLayerName = "Background";
 
 

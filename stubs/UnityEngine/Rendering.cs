@@ -35,6 +35,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public string sortingLayerName = "Default";
+        public int sortingOrder;
     }
 
     public class SpriteRenderer : Renderer
