@@ -60,15 +60,16 @@ namespace Assets
 			for(int i = 0; i < words.Length; i ++)
 			{
 				Debug.Log (words[i]);
-				mesh.text += words[i] + " ";
-				// A single word wider than the limit still goes on its own line without being
-				// split.
-				if(renderer.bounds.extents.x > maxwidth)
+				// Only the line being filled is measured. A single word wider than the limit still
+				// goes on its own line without being split, and a line's first word never wraps.
+				string line = work.Substring(work.LastIndexOf('\n') + 1);
+				mesh.text = line + words[i] + " ";
+				if(renderer.bounds.extents.x > maxwidth && line != String.Empty)
 				{
-					mesh.text = work.TrimEnd() + Environment.NewLine + words[i] + " ";
+					work = work.TrimEnd() + Environment.NewLine;
 
 				}
-				work = mesh.text;
+				work += words[i] + " ";
 			
 			}
 			mesh.text = String.Empty;
