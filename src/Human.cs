@@ -41,9 +41,9 @@ namespace Assets
 			if (catchMove)
 			{
 				float temp = RemainingMove;
-				// Shifts the start time back by the leftover progress so the next lerp continues
-				// where the previous one overshot.
-				startTime -= RemainingMove * 1.5f;
+				// Shifts the start time back by the time the leftover progress took, so the next
+				// lerp continues where the previous one overshot.
+				startTime -= RemainingMove / 1.5f;
 				Vector3 old = new_sprite.transform.position;
 				new_sprite.transform.position = Vector3.Lerp (new Vector3 ((float)_oldX, (float)_oldY, 0f), new Vector3 ((float)X, (float)Y, 0f), temp);
 				catchMove = false;
