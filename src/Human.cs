@@ -40,12 +40,10 @@ namespace Assets
 			//Display movement every frame within the update loop
 			if (catchMove)
 			{
-				float temp = RemainingMove;
 				// Shifts the start time back by the time the leftover progress took, so the next
 				// lerp continues where the previous one overshot.
 				startTime -= RemainingMove / 1.5f;
-				Vector3 old = new_sprite.transform.position;
-				new_sprite.transform.position = Vector3.Lerp (new Vector3 ((float)_oldX, (float)_oldY, 0f), new Vector3 ((float)X, (float)Y, 0f), temp);
+				new_sprite.transform.position = Vector3.Lerp (new Vector3 (_oldX, _oldY, 0f), new Vector3 (X, Y, 0f), RemainingMove);
 				catchMove = false;
 				RemainingMove = 0f;
 			}
@@ -54,8 +52,7 @@ namespace Assets
 				// Progress reaches 1 after 1/1.5 seconds; for example 0.4 s after the move gives
 				// 0.6 of the way.
 				float progress = (Time.time - startTime) * 1.5f;
-				Vector3 old = new_sprite.transform.position;
-				new_sprite.transform.position = Vector3.Lerp (new Vector3 ((float)_oldX, (float)_oldY, 0f), new Vector3 ((float)X, (float)Y, 0f), progress);
+				new_sprite.transform.position = Vector3.Lerp (new Vector3 (_oldX, _oldY, 0f), new Vector3 (X, Y, 0f), progress);
 
 				if (progress >= 1f) 
 				{
