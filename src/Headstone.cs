@@ -141,11 +141,11 @@ namespace Assets
         private string GenerateYears()
         {
             string years = string.Empty;
-            int a = UnityEngine.Random.Range(1900, 1950);
-            int b = a + UnityEngine.Random.Range(10, 60);
-            years += a;
+            int birthYear = UnityEngine.Random.Range(1900, 1950);
+            int deathYear = birthYear + UnityEngine.Random.Range(10, 60);
+            years += birthYear;
             years += "-";
-            years += b;
+            years += deathYear;
             return years;
         }
 

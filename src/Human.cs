@@ -91,14 +91,14 @@ namespace Assets
 			animator.SetInteger ("Direction", moveDirection);
 		}
 
-		public void Face(int Direction)
+		public void Face(int direction)
 		{
-			moveDirection = Direction;
+			moveDirection = direction;
 			Animator animator = new_sprite.GetComponent<Animator>();
 			animator.SetInteger ("Direction", moveDirection);
 		}
 
-		#region Properites
+		#region Properties
 
 		public int X{
 			get{ 

@@ -39,9 +39,9 @@ namespace Assets {
 					}
 					else if(x > 5 && x < LevelWidth-5 && y % 2 != 1)
 					{
-						Headstone thing = new Headstone(x, y, margaret);
-						Tiles[x].Add(thing);
-						headStones.Add(thing);
+						Headstone headstone = new Headstone(x, y, margaret);
+						Tiles[x].Add(headstone);
+						headStones.Add(headstone);
 					}
 					else
 					{

@@ -39,12 +39,12 @@ namespace Assets
 		public Margaret (int x, int y, Level model) : base(x, y, model)
 		{
 			myTexture = Resources.Load<Texture2D>("Images/Margaret64");
-			Sprite spiralSprite = Sprite.Create(myTexture, new Rect(0,0, 64f, 64f), new Vector2(), 64f);
+			Sprite margaretSprite = Sprite.Create(myTexture, new Rect(0,0, 64f, 64f), new Vector2(), 64f);
 			new_sprite = new GameObject();
 			new_sprite.AddComponent<SpriteRenderer>();
 			SpriteRenderer render = new_sprite.GetComponent<SpriteRenderer>();
 			render.sortingLayerName = "Characters";
-			render.sprite = spiralSprite;
+			render.sprite = margaretSprite;
 			new_sprite.transform.position = new Vector3(x, y, 0);
 
 			Animator animator = new_sprite.AddComponent<Animator>();

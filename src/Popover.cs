@@ -18,7 +18,7 @@ namespace Assets
 
 		public Popover (string text)
 		{
-			GameObject human = GameObject.Find ("Main Camera");
+			GameObject maincam = GameObject.Find ("Main Camera");
 			
 			new_text = new GameObject();
 			TextMesh mesh = new_text.AddComponent<TextMesh>();
@@ -34,7 +34,7 @@ namespace Assets
 			
 			renderer.sortingLayerName = "Poptext";
 			
-			new_text.transform.position = human.transform.position - new Vector3(2.5f, 2.5f, human.transform.position.z);
+			new_text.transform.position = maincam.transform.position - new Vector3(2.5f, 2.5f, maincam.transform.position.z);
 
 
 			myTexture = Resources.Load<Texture2D>("Images/oval");
@@ -45,7 +45,7 @@ namespace Assets
 			otherRender.sprite = ovalSprite;
 			otherRender.sortingLayerName = "Popover";
 			
-			new_sprite.transform.position = human.transform.position - new Vector3(3f, 5f, human.transform.position.z);
+			new_sprite.transform.position = maincam.transform.position - new Vector3(3f, 5f, maincam.transform.position.z);
 		}
 
 		/// <summary>
