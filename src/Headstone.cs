@@ -161,11 +161,11 @@ namespace Assets
             // often.
             if (pickNameList > .5)
             {
-                name += ManFirst[(UnityEngine.Random.Range(0, ManFirst.Count))];
+                name += ManFirst[UnityEngine.Random.Range(0, ManFirst.Count)];
             }
             else
             {
-                name += LadyNames[(UnityEngine.Random.Range(0, LadyNames.Count))];
+                name += LadyNames[UnityEngine.Random.Range(0, LadyNames.Count)];
             }
             name += " ";
             name += surnames[UnityEngine.Random.Range(0, surnames.Count)];
